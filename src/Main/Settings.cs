@@ -43,6 +43,11 @@ namespace PracticeTree
 			}
 			
 			imageMasthead = FindViewById<ImageView> (Resource.Id.imageMasthead);
+			
+			if (null != imageMasthead)
+			{
+				imageMasthead.Click += imageMasthead_Click;
+			}
         }
 		
 		private void imageMasthead_Click(object sender, EventArgs e)

@@ -46,6 +46,10 @@ namespace PracticeTree
 			if(btnCancel != null) {
 				btnCancel.Click+= new EventHandler(btnCancel_Click);
 			}
+			
+			if(imageMasthead != null){
+				imageMasthead.Click += new EventHandler(imageMasthead_Click);
+			}
 		}
 		
 		void imageMasthead_Click(object sender, EventArgs e){

@@ -123,6 +123,30 @@ namespace PracticeTree
 			// aapt resource value: 0x7f02001a
 			public const int yt = 2130837530;
 			
+			// aapt resource value: 0x7f02001b
+			public const int red_on = 2130837531;
+			
+			// aapt resource value: 0x7f02001c
+			public const int red_off = 2130837532;
+			
+			// aapt resource value: 0x7f02001d
+			public const int green_on = 2130837533;
+			
+			// aapt resource value: 0x7f02001e
+			public const int green_off = 2130837534;
+			
+			// aapt resource value: 0x7f02001f
+			public const int yellow_on = 2130837535;
+			
+			// aapt resource value: 0x7f020020
+			public const int yellow_off = 2130837536;
+			
+			// aapt resource value: 0x7f020021
+			public const int stage_on = 2130837537;
+			
+			// aapt resource value: 0x7f020022
+			public const int stage_off = 2130837538;
+			
 			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -363,6 +387,42 @@ namespace PracticeTree
 			// aapt resource value: 0x7f080040
 			public const int yt = 2131165248;
 			
+			// aapt resource value: 0x7f07004c
+			public const int presStageGo = 2131165260;
+			
+			// aapt resource value: 0x7f07004d
+			public const int imgTwitter = 2131165261;
+			
+			// aapt resource value: 0x7f07004e
+			public const int imgFacebook = 2131165262;
+			
+			// aapt resource value: 0x7f07004f
+			public const int imgYoutube = 2131165263;
+			
+			// aapt resource value: 0x7f070050
+			public const int menu_about = 2131165264;
+			
+			// aapt resource value: 0x7f070051
+			public const int menu_settings = 2131165265;
+			
+			// aapt resource value: 0x7f070052
+			public const int menu_feedback = 2131165266;
+			
+			// aapt resource value: 0x7f070053
+			public const int feedback_btnOk = 2131165267;
+			
+			// aapt resource value: 0x7f070054
+			public const int feedback_btnCancel = 2131165268;
+			
+			// aapt resource value: 0x7f070055
+			public const int feedback_txtName = 2131165269;
+			
+			// aapt resource value: 0x7f070056
+			public const int feedback_txtEmail = 2131165270;
+			
+			// aapt resource value: 0x7f070057
+			public const int feedback_txtMessage = 2131165271;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -402,6 +462,21 @@ namespace PracticeTree
 			}
 		}
 		
+		public partial class Menu
+		{
+			
+			// aapt resource value: 0x7f080000
+			public const int Main = 2131230720;
+			
+			static Menu()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Menu() {
+			}
+		}
+		
 		public partial class String
 		{
 			
@@ -431,6 +506,9 @@ namespace PracticeTree
 			
 			// aapt resource value: 0x7f040006
 			public const int mnuLblSettings = 2130968582;
+			
+			// aapt resource value: 0x7f040009
+			public const int app_url = 2130968585;
 			
 			static String()
 			{

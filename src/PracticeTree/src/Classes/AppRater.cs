@@ -172,6 +172,10 @@ namespace PracticeTree
 			catch (Exception) 
 			{
 				myDB.ExecSQL("CREATE TABLE  IF NOT EXISTS \"main\".fenrenex_preferences (\"pref_key\" CHAR(150) NOT NULL , \"pref_val\" TEXT, \"date_added\" DATETIME NOT NULL , \"pref_ref\" INTEGER PRIMARY KEY  AUTOINCREMENT  NOT NULL  UNIQUE )");
+			}
+			
+			if (appCounter == 0)
+			{
 				myDB.ExecSQL("INSERT INTO fenrenex_preferences (pref_key, pref_val, date_added) VALUES ('app_counter', '1', '2012-06-29')");
 			}
 			
