@@ -234,7 +234,7 @@ namespace Device
 			{
 				_launches.Enqueue(intent);
 			}
-			else
+			else if (intent.Action == Intent.ActionView)
 			{
 				_screen.AppendLine("open: " + intent.Data);
 			}
