@@ -84,7 +84,8 @@ namespace Android.App
 
 		public void SetContentView(int layoutResID)
 		{
-			ContentView = LayoutInflater.Inflate(this, Resources.Xml(layoutResID, "layout"));
+			Content.Res.Resources resources = Resources;
+			ContentView = LayoutInflater.Inflate(this, resources, resources.Xml(layoutResID, "layout"));
 		}
 
 		public T FindViewById<T>(int id) where T : View

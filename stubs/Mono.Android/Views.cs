@@ -150,9 +150,8 @@ namespace Android.Views
 	{
 		public static readonly XNamespace Android = "http://schemas.android.com/apk/res/android";
 
-		public static View Inflate(Context context, XElement element)
+		public static View Inflate(Context context, Resources resources, XElement element)
 		{
-			Resources resources = context.Resources;
 			View view = (View)Activator.CreateInstance(Type.GetType("Android.Widget." + element.Name.LocalName), context);
 			string id = (string)element.Attribute(Android + "id");
 			string background = (string)element.Attribute(Android + "background");
@@ -170,7 +169,7 @@ namespace Android.Views
 			}
 			foreach (XElement child in element.Elements())
 			{
-				((LinearLayout)view).AddView(Inflate(context, child));
+				((LinearLayout)view).AddView(Inflate(context, resources, child));
 			}
 			return view;
 		}
