@@ -79,6 +79,13 @@ namespace PracticeTree.Tests
 			// the lane with the smaller dial-in waits the difference
 			Assert.Matches("y\\d_l2 TextView \"\" \\[yellow_on\\]", screen);
 			Assert.DoesNotMatch("y\\d_l1 TextView \"\" \\[yellow_on\\]", screen);
+
+			// dial-ins left empty: the tree runs both lanes together
+			phone = Tree("btnLane1", "", "");
+			Stage(phone);
+			screen = phone.Command("wait 2000");
+			Assert.Matches("y\\d_l1 TextView \"\" \\[yellow_on\\]", screen);
+			Assert.Matches("y\\d_l2 TextView \"\" \\[yellow_on\\]", screen);
 		}
 
 		[Fact]
@@ -96,6 +103,12 @@ namespace PracticeTree.Tests
 			Assert.Equal("Prestage", Text(screen, "presStageGo"));
 			Assert.DoesNotContain("_on]", screen);
 
+			// a reset while the lanes wait for their first amber stops both trees
+			Stage(phone);
+			phone.Command("wait 900");
+			phone.Command("tap btnReset");
+			Assert.DoesNotContain("_on]", phone.Command("wait 3000"));
+
 			screen = Launch(phone);
 			double second = double.Parse(Text(screen, "lblReaction"));
 			Assert.InRange(double.Parse(Text(screen, "txtAvg")), (first + second) / 2 - 0.001, (first + second) / 2 + 0.001);
@@ -111,6 +124,23 @@ namespace PracticeTree.Tests
 			Assert.Contains("r1 TextView \"\" [red_on]", screen);
 			Assert.Equal("-0.500", Text(screen, "lblReaction"));
 			Assert.Equal("NA", Text(screen, "txtAvg"));
+
+			// pressed while the lane waits for its first amber: its tree stays stopped
+			phone.Command("tap presStageGo");
+			Stage(phone);
+			phone.Command("wait 900");
+			phone.Command("tap presStageGo");
+			screen = phone.Command("wait 3000");
+			Assert.Contains("r1 TextView \"\" [red_on]", screen);
+			Assert.DoesNotContain("g1 TextView \"\" [green_on]", screen);
+
+			// a reset after a tree that was not launched: the next early press is still early
+			phone.Command("tap btnReset");
+			Stage(phone);
+			phone.Command("wait 3500");
+			phone.Command("tap btnReset");
+			Stage(phone);
+			Assert.Equal("-0.500", Text(phone.Command("tap presStageGo"), "lblReaction"));
 		}
 
 		[Fact]
@@ -126,13 +156,32 @@ namespace PracticeTree.Tests
 			Assert.Equal("5.000", Text(phone.Command("menu menu_settings"), "txtRollout"));
 			phone.Command("back");
 			Assert.InRange(double.Parse(Text(Launch(phone), "lblReaction")), 4.5, 7);
+
+			// a rollout left empty counts as none
+			phone = Tree("btnLane1", "11.50", "12.00");
+			phone.Command("menu menu_settings");
+			phone.Command("type txtRollout ");
+			phone.Command("tap btnOK");
+			Assert.InRange(double.Parse(Text(Launch(phone), "lblReaction")), 0, 1.5);
 		}
 
 		[Fact]
 		public void FeedbackPostsTheFormAndCloses()
 		{
 			Install();
+			// offline first: the form stays open with what was typed
 			TcpListener server = Listen();
+			server.Stop();
+			Phone phone = Tree("btnLane1", "11.50", "12.00");
+			phone.Command("menu menu_feedback");
+			phone.Command("type feedback_txtEmail jo@example.com");
+			phone.Command("type feedback_txtMessage a & b = c, 100%");
+			phone.Command("tap feedback_btnOk");
+			string screen = phone.Command("wait 1000");
+			Assert.Contains("toast: Sorry, your feedback could not be sent", screen);
+			Assert.Contains("== Feedback ==", screen);
+
+			server = Listen();
 			Task<NameValueCollection> post = Task.Run(() =>
 			{
 				using (TcpClient client = server.AcceptTcpClient())
@@ -159,13 +208,11 @@ namespace PracticeTree.Tests
 					return HttpUtility.ParseQueryString(new string(body));
 				}
 			});
-			Phone phone = Tree("btnLane1", "11.50", "12.00");
-			phone.Command("menu menu_feedback");
-			phone.Command("type feedback_txtEmail jo@example.com");
-			phone.Command("type feedback_txtMessage a & b = c, 100%");
-			string screen = phone.Command("tap feedback_btnOk");
-			Assert.Contains("toast: Thank you! Your time is appreciated\n== MainActivity ==", screen);
+			phone.Command("tap feedback_btnOk");
 			NameValueCollection form = post.Result;
+			screen = phone.Command("wait 500");
+			Assert.Contains("toast: Thank you! Your time is appreciated\n", screen);
+			Assert.Contains("== MainActivity ==", screen);
 			Assert.Equal("PracticeTree", form["application"]);
 			Assert.Equal("", form["name"]);
 			Assert.Equal("jo@example.com", form["email"]);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Threading;
 
 using Android.App;
 using Android.Content;
@@ -66,19 +67,30 @@ namespace PracticeTree
 			
 			string s = "application=PracticeTree&name="+System.Uri.EscapeDataString(txtName.Text ?? "")+
 				"&email="+System.Uri.EscapeDataString(txtEmail.Text ?? "")+"&msg="+System.Uri.EscapeDataString(txtMsg.Text ?? "");
-			WebRequest req = WebRequest.Create("http://www.strip-times.example/feedback/post.php");
-				
-			req.Method = "POST";
-			byte[] bytes = System.Text.Encoding.UTF8.GetBytes(s);				
-			req.ContentType = "application/x-www-form-urlencoded";
-				
-			Stream stream = req.GetRequestStream();
-			stream.Write(bytes, 0, bytes.Length);
-			stream.Close();
-			req.GetResponse();
-			string tst = "Thank you! Your time is appreciated";			
-			Toast.MakeText(Application, tst, ToastLength.Long).Show();
-			Finish();			
+			//the network is used off the UI thread
+			ThreadPool.QueueUserWorkItem(o => {
+				try{
+					WebRequest req = WebRequest.Create("http://www.strip-times.example/feedback/post.php");
+					
+					req.Method = "POST";
+					byte[] bytes = System.Text.Encoding.UTF8.GetBytes(s);				
+					req.ContentType = "application/x-www-form-urlencoded";
+					
+					Stream stream = req.GetRequestStream();
+					stream.Write(bytes, 0, bytes.Length);
+					stream.Close();
+					req.GetResponse();
+					string tst = "Thank you! Your time is appreciated";			
+					RunOnUiThread(()=>{
+						Toast.MakeText(Application, tst, ToastLength.Long).Show();
+						Finish();
+					});
+				}catch(WebException){
+					RunOnUiThread(()=>{
+						Toast.MakeText(Application, "Sorry, your feedback could not be sent. Please try again later", ToastLength.Long).Show();
+					});
+				}
+			});
 		}		
 	}
 }

@@ -151,8 +151,8 @@ namespace PracticeTree
 			Intent inn = this.Intent;							
 			if(inn.HasExtra("lane")){						
 				user_lane = (inn.GetIntExtra("lane", 1).Equals(1)) ? "left" : "right";						
-				left_dial = System.Convert.ToDouble(inn.GetStringExtra("dialin1"));						
-				right_dial = System.Convert.ToDouble(inn.GetStringExtra("dialin2"));
+				double.TryParse(inn.GetStringExtra("dialin1"), out left_dial);
+				double.TryParse(inn.GetStringExtra("dialin2"), out right_dial);
 				if(user_lane.Equals("left")){
 					//we are in lane 1
 					txtLane1.Text = "You";
@@ -255,6 +255,8 @@ namespace PracticeTree
 					Thread.Sleep(System.Convert.ToInt32(val));				
 				
 				Thread.Sleep(this.randAmt);
+				if(sender != this._tLeft || !this._currentLeftState.Equals(TreeStates.Staged))
+					return;	//launched early or reset while the lane waited
 				RunOnUiThread(() => SetBulbsLeft(TreeStates.Engaged_1));
 				this._tLeft.Enabled = true;
 			}else if(this._currentLeftState.Equals(TreeStates.Engaged_1)){		
@@ -290,6 +292,8 @@ namespace PracticeTree
 					Thread.Sleep(System.Convert.ToInt32(val));				
 				
 				Thread.Sleep(this.randAmt);
+				if(sender != this._tRight || !this._currentRightState.Equals(TreeStates.Staged))
+					return;	//launched early or reset while the lane waited
 				RunOnUiThread(() => SetBulbsRight(TreeStates.Engaged_1));
 				this._tRight.Enabled = true;
 			}else if(this._currentRightState.Equals(TreeStates.Engaged_1)){		
@@ -462,6 +466,12 @@ namespace PracticeTree
 			
 			this._currentLeftState = TreeStates.Clear;
 			this._currentRightState = TreeStates.Clear;
+			//stop the last tree's timers and stopwatch before the next run
+			if(this._tLeft != null)
+				this._tLeft.Enabled = false;
+			if(this._tRight != null)
+				this._tRight.Enabled = false;
+			this.stopWatch.Reset();
 		}
 
 		void UpdateAverage()
@@ -536,7 +546,9 @@ namespace PracticeTree
 					rt = this.stopWatch.ElapsedMilliseconds/1000.0;					
 					Console.WriteLine(rt.ToString() + " = duration calculated from tick counts / 1000");
 					
-					rt += System.Convert.ToDouble(this._rollout.Current);
+					double rollout;
+					double.TryParse(this._rollout.Current, out rollout);
+					rt += rollout;
 					rt -= 0.5;
 					if(rt < 0){
 						//lane player is dsq
@@ -557,6 +569,7 @@ namespace PracticeTree
 						SetG(false, true);
 						SetY3(true, true);SetY1(false, true);SetY2(false, true);						
 						this._tLeft.Enabled = false;						
+						this._currentLeftState = TreeStates.Completed;
 					} 
 					
 					if(this.user_lane.Equals("right")){
@@ -566,6 +579,7 @@ namespace PracticeTree
 						SetG(false, false);
 						SetY2(false, false);SetY1(false, false);
 						this._tRight.Enabled = false;
+						this._currentRightState = TreeStates.Completed;
 					}					
 					rt = -0.500;
 				}
