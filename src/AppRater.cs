@@ -171,7 +171,7 @@ namespace PracticeTree
 			} 
 			catch (Exception) 
 			{
-				myDB.ExecSQL("CREATE TABLE  IF NOT EXISTS \"main\".fenrenex_preferences (\"pref_key\" CHAR(150) NOT NULL , \"pref_val\" TEXT, \"date_added\" DATETIME NOT NULL , \"pref_ref\" INTEGER PRIMARY KEY  AUTOINCREMENT  NOT NULL  UNIQUE )");
+				myDB.ExecSQL(LocalRepository.PREF_CREATE);
 			}
 			
 			if (appCounter == 0)

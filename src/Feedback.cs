@@ -80,9 +80,8 @@ namespace PracticeTree
 					stream.Write(bytes, 0, bytes.Length);
 					stream.Close();
 					req.GetResponse();
-					string tst = "Thank you! Your time is appreciated";			
 					RunOnUiThread(()=>{
-						Toast.MakeText(Application, tst, ToastLength.Long).Show();
+						Toast.MakeText(Application, "Thank you! Your time is appreciated", ToastLength.Long).Show();
 						Finish();
 					});
 				}catch(WebException){

@@ -148,11 +148,11 @@ namespace PracticeTree
 				imageMasthead.Click += new EventHandler(imageMasthead_Click);
 			}
 			
-			Intent inn = this.Intent;							
-			if(inn.HasExtra("lane")){						
-				user_lane = (inn.GetIntExtra("lane", 1).Equals(1)) ? "left" : "right";						
-				double.TryParse(inn.GetStringExtra("dialin1"), out left_dial);
-				double.TryParse(inn.GetStringExtra("dialin2"), out right_dial);
+			Intent intent = this.Intent;							
+			if(intent.HasExtra("lane")){						
+				user_lane = (intent.GetIntExtra("lane", 1).Equals(1)) ? "left" : "right";						
+				double.TryParse(intent.GetStringExtra("dialin1"), out left_dial);
+				double.TryParse(intent.GetStringExtra("dialin2"), out right_dial);
 				if(user_lane.Equals("left")){
 					//we are in lane 1
 					txtLane1.Text = "You";
@@ -479,11 +479,9 @@ namespace PracticeTree
 			double avg = 0.0;
 			double total = 0;
 			int i = 0;
-			double d1;	
 			foreach (double d in this._recentRTs) {
-				d1 = (double)d;
 				i++;					
-				total += d1;
+				total += d;
 			}
 			if(i > 0){
 				avg = total / i;
@@ -607,24 +605,24 @@ namespace PracticeTree
 		
 		public override bool OnOptionsItemSelected (IMenuItem item)
 		{
-			Intent inn = null;
+			Intent intent = null;
 			switch (item.ItemId){
 			case Resource.Id.menu_about:          
-				inn = new Intent(this, typeof(About));	
+				intent = new Intent(this, typeof(About));	
 				break;
 			case Resource.Id.menu_settings:
-				inn = new Intent(this, typeof(Settings));
+				intent = new Intent(this, typeof(Settings));
 				break;
 			case Resource.Id.menu_feedback:          
-				inn = new Intent(this, typeof(Feedback));
+				intent = new Intent(this, typeof(Feedback));
 				break;
 			default:            
 
 				break;
 			}
 			
-			if(inn != null){
-				this.StartActivity(inn);
+			if(intent != null){
+				this.StartActivity(intent);
 				return true;
 			}
 			
