@@ -1,4 +1,4 @@
-// The jobs of Practice Tree, each driven as a person would from the start command, through the device program's phone.
+// Practice Tree used as a person would, from the start command, through the device program's phone.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -14,7 +14,7 @@ using Xunit;
 
 namespace PracticeTree.Tests
 {
-	public class JobTests
+	public class AppTests
 	{
 		// a fresh install: a new ANDROID_DATA folder
 		static string Install()
